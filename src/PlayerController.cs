@@ -100,7 +100,7 @@ public class PlayerController : MonoBehaviour {
 			haveGround = true;
 		}
 
-		else if (!grd)
+		else if (haveGround)
 		{
 			haveGround = false;
 			SoundManager.Instance.PlayerDeath();

@@ -200,11 +200,12 @@ public class UI : MonoBehaviour
 
 	public void CheckLastHardcoreStatus()
 	{
-		// Only the checkbox state and sprite are restored here. A stored value other than 1,
+		// The checkbox state, its sprite and the player's speed multiplier are restored here. A stored value other than 1,
 		// including an absent key (GetInt returns 0), leaves the button in its default off state.
 		if (PlayerPrefs.GetInt("hardcorebtnactive") == 1)
 		{
 			this._HardcoreBtnStatus = UI.HardcoreBtnStatus.on;
+			PlayerController.Instance.HardcoreMulti = 2f;
 			SpriteRenderer component = this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer>();
 			component.sprite = this.CheckboxEnable;
 		}
