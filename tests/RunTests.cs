@@ -91,7 +91,7 @@ public class RunTests {
 		Items coin = Engine.Objects.Select(g => g.GetComponent<Items>()).First(c => c != null && !c.gameObject.collider.enabled);
 		Assert.False(coin.renderer.enabled);
 		Assert.False(coin.GetComponentInChildren<SpriteRenderer>().enabled);
-		Assert.True(coin.PS.activeSelf);
+		Assert.Same(coin.PS, GameObject.Find("PS"));
 		play.Do("show");
 		Assert.Equal("1", Play.Text("CoinsText"));
 		Assert.Single(play.Printed.Split('\n'), "play CoinSFX 1");

@@ -9,7 +9,7 @@ using System.Reflection;
 namespace UnityEngine {
 
 	public static class Engine {
-		public const float FrameTime = 1f / 60;
+		const float FrameTime = 1f / 60;
 		// The scenes by build index, each a method that creates its objects.
 		public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
 		// Every object in the scene, in creation order.
