@@ -102,7 +102,7 @@ namespace UnityEngine {
 			Time.time += Time.deltaTime;
 			for (int i = 0; i < Objects.Count; i++)
 				foreach (MonoBehaviour b in Objects[i].components.OfType<MonoBehaviour>().ToArray())
-					if (!b.started && b.gameObject.activeInHierarchy && !b.destroyed) { b.started = true; Send(b, "Start"); }
+					if (!b.started && b.gameObject.activeInHierarchy) { b.started = true; Send(b, "Start"); }
 			foreach (Rigidbody body in Active<Rigidbody>().Where(r => !r.isKinematic && r.useGravity)) {
 				body.velocity = body.velocity + Vector3.down * (9.81f * Time.deltaTime);
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
@@ -131,11 +131,11 @@ namespace UnityEngine {
 		}
 
 		static void Awake(GameObject g) {
-			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray()) if (!b.destroyed) Send(b, "Awake");
+			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray()) Send(b, "Awake");
 		}
 
 		static void Each(string message) {
-			foreach (MonoBehaviour b in Active<MonoBehaviour>().ToArray()) if (b.started && !b.destroyed && b.gameObject.activeInHierarchy) Send(b, message);
+			foreach (MonoBehaviour b in Active<MonoBehaviour>().ToArray()) if (b.started && b.gameObject.activeInHierarchy) Send(b, message);
 		}
 
 		internal static IEnumerable<T> Active<T>() where T : Component {
@@ -166,7 +166,7 @@ namespace UnityEngine {
 			return a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y && a.min.z < b.max.z && b.min.z < a.max.z;
 		}
 
-		// Calls the method of that name, private ones too, on each behaviour of the object.
+		// Calls the method of that name, private ones too, on each behaviour of the object that is not destroyed.
 		internal static void Send(GameObject g, string message, object value = null) {
 			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray()) Send(b, message, value);
 		}
