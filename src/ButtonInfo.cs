@@ -7,7 +7,7 @@ public class ButtonInfo{
 	/// </summary>
 	public static bool ClickAble = true;
 	/// <summary>
-	/// The button currently held down on a touch device, or null when no finger is on a button.
+	/// The button currently held down, or null when no finger or mouse press is on a button.
 	/// </summary>
 	public static GameObject CurrentButton;
 

@@ -50,12 +50,12 @@ public class Buttons : MonoBehaviour
 				// ClickAble stays false until CheckClick runs after the scale-up animation, which
 				// blocks any new press.
 				ButtonInfo.ClickAble = false;
-				ButtonInfo.CurrentButton = this.gameObject;
 			}
 			else
 				return;
 		}
 
+		ButtonInfo.CurrentButton = this.gameObject;
 		m_isButtonClick = true;
 		ScaleDown();
 	}

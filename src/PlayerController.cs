@@ -60,8 +60,9 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	void InputManager(){
-		// Every tap scores a point and switches between the two movement axes.
-		if(Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.JoystickButton0) || Input.GetMouseButtonDown(0))
+		// Every tap scores a point and switches between the two movement axes; a press on a button
+		// (btnPause) is the button's, not a tap.
+		if(Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.JoystickButton0) || (Input.GetMouseButtonDown(0) && ButtonInfo.CurrentButton == null))
 		{
 			GameManager.Instance.Scores++;
 			SoundManager.Instance.InputKlick();

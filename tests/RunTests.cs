@@ -152,6 +152,7 @@ public class RunTests {
 		play.Do("click btnPlay", "click btnPause");
 		Assert.Equal(new[] { "PauseUI" }, play.Panels());
 		Vector3 paused = Play.Player;
+		Assert.Equal((0, 0f), (GameManager.Instance.Scores, paused.z));
 		play.Do("wait 1");
 		Assert.Equal(paused, Play.Player);
 		play.Do("click btnResume");
