@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class UI : MonoBehaviour
@@ -73,27 +72,27 @@ public class UI : MonoBehaviour
 	private void Start()
 	{
 		this.HighscoreText.text = "Highscore: " + GameManager.Instance.Highscores;
-		this.m_btnPlay.AddClickEvent(new Action<Buttons>(this.OnPlay));
-		this.m_btnHelp.AddClickEvent(new Action<Buttons>(this.OnHelp));
-		this.m_btnHighscore.AddClickEvent(new Action<Buttons>(this.OnHighscore));
-		this.m_btnStore.AddClickEvent(new Action<Buttons>(this.OnStore));
-		this.m_btnPause.AddClickEvent(new Action<Buttons>(this.OnPause));
-		this.m_btnResume.AddClickEvent(new Action<Buttons>(this.OnResume));
-		this.m_btnHome_Help.AddClickEvent(new Action<Buttons>(this.OnMainMenu));
-		this.m_btnHome_Store.AddClickEvent(new Action<Buttons>(this.OnMainMenu));
-		this.m_btnHome_Highscore.AddClickEvent(new Action<Buttons>(this.OnMainMenu));
-		this.m_btnHome_Pause.AddClickEvent(new Action<Buttons>(this.OnMainMenu));
-		this.m_btnHome_GameOver.AddClickEvent(new Action<Buttons>(this.OnMainMenuGameOver));
-		this.m_btnHardcore.AddClickEvent(new Action<Buttons>(this.OnHardcore));
-		this.m_btnItem0.AddClickEvent(new Action<Buttons>(this.OnItem0));
-		this.m_btnItem1.AddClickEvent(new Action<Buttons>(this.OnItem1));
-		this.m_btnItem2.AddClickEvent(new Action<Buttons>(this.OnItem2));
-		this.m_btnItem3.AddClickEvent(new Action<Buttons>(this.OnItem3));
-		this.m_btnItem4.AddClickEvent(new Action<Buttons>(this.OnItem4));
-		this.m_btnItem5.AddClickEvent(new Action<Buttons>(this.OnItem5));
-		this.m_btnItem6.AddClickEvent(new Action<Buttons>(this.OnItem6));
-		this.m_btnItem7.AddClickEvent(new Action<Buttons>(this.OnItem7));
-		this.m_btnItem8.AddClickEvent(new Action<Buttons>(this.OnItem8));
+		this.m_btnPlay.AddClickEvent(this.OnPlay);
+		this.m_btnHelp.AddClickEvent(this.OnHelp);
+		this.m_btnHighscore.AddClickEvent(this.OnHighscore);
+		this.m_btnStore.AddClickEvent(this.OnStore);
+		this.m_btnPause.AddClickEvent(this.OnPause);
+		this.m_btnResume.AddClickEvent(this.OnResume);
+		this.m_btnHome_Help.AddClickEvent(this.OnMainMenu);
+		this.m_btnHome_Store.AddClickEvent(this.OnMainMenu);
+		this.m_btnHome_Highscore.AddClickEvent(this.OnMainMenu);
+		this.m_btnHome_Pause.AddClickEvent(this.OnMainMenu);
+		this.m_btnHome_GameOver.AddClickEvent(this.OnMainMenuGameOver);
+		this.m_btnHardcore.AddClickEvent(this.OnHardcore);
+		this.m_btnItem0.AddClickEvent(this.OnItem0);
+		this.m_btnItem1.AddClickEvent(this.OnItem1);
+		this.m_btnItem2.AddClickEvent(this.OnItem2);
+		this.m_btnItem3.AddClickEvent(this.OnItem3);
+		this.m_btnItem4.AddClickEvent(this.OnItem4);
+		this.m_btnItem5.AddClickEvent(this.OnItem5);
+		this.m_btnItem6.AddClickEvent(this.OnItem6);
+		this.m_btnItem7.AddClickEvent(this.OnItem7);
+		this.m_btnItem8.AddClickEvent(this.OnItem8);
 		this.GameOverUI.SetActive(false);
 		this.HelpUI.SetActive(false);
 		this.HighscoreUI.SetActive(false);
