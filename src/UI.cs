@@ -117,11 +117,9 @@ public class UI : MonoBehaviour
 		this.ScoreText.text = string.Empty + GameManager.Instance.Scores;
 		this.CoinsText.text = string.Empty + GameManager.Instance.Coins;
 
-		GameManager instance = GameManager.Instance;
-
 		// Exactly one panel is active for each menu state. A state with no branch here leaves
 		// whichever panels were last set in place.
-		if (instance._MenuStates == GameManager.MenuStates.GameOverUI) {
+		if (GameManager.Instance._MenuStates == GameManager.MenuStates.GameOverUI) {
 			this.GameOverUI.SetActive (true);
 			this.HelpUI.SetActive (false);
 			this.HighscoreUI.SetActive (false);
@@ -133,7 +131,7 @@ public class UI : MonoBehaviour
 			// track any late changes to score or high score.
 			this.GameOverHighscore.text = string.Empty + GameManager.Instance.Highscores;
 			this.GameOverScore.text = string.Empty + GameManager.Instance.Scores;
-		} else if (instance._MenuStates == GameManager.MenuStates.HelpUI) {
+		} else if (GameManager.Instance._MenuStates == GameManager.MenuStates.HelpUI) {
 			this.GameOverUI.SetActive (false);
 			this.HelpUI.SetActive (true);
 			this.HighscoreUI.SetActive (false);
@@ -141,7 +139,7 @@ public class UI : MonoBehaviour
 			this.MainMenuUI.SetActive (false);
 			this.PauseUI.SetActive (false);
 			this.StoreUI.SetActive (false);
-		} else if (instance._MenuStates == GameManager.MenuStates.HighscoreUI) {
+		} else if (GameManager.Instance._MenuStates == GameManager.MenuStates.HighscoreUI) {
 			this.GameOverUI.SetActive (false);
 			this.HelpUI.SetActive (false);
 			this.HighscoreUI.SetActive (true);
@@ -149,7 +147,7 @@ public class UI : MonoBehaviour
 			this.MainMenuUI.SetActive (false);
 			this.PauseUI.SetActive (false);
 			this.StoreUI.SetActive (false);
-		} else if (instance._MenuStates == GameManager.MenuStates.MainGameUI) {
+		} else if (GameManager.Instance._MenuStates == GameManager.MenuStates.MainGameUI) {
 			this.GameOverUI.SetActive (false);
 			this.HelpUI.SetActive (false);
 			this.HighscoreUI.SetActive (false);
@@ -157,7 +155,7 @@ public class UI : MonoBehaviour
 			this.MainMenuUI.SetActive (false);
 			this.PauseUI.SetActive (false);
 			this.StoreUI.SetActive (false);
-		} else if (instance._MenuStates == GameManager.MenuStates.MainMenuUI) {
+		} else if (GameManager.Instance._MenuStates == GameManager.MenuStates.MainMenuUI) {
 			this.GameOverUI.SetActive (false);
 			this.HelpUI.SetActive (false);
 			this.HighscoreUI.SetActive (false);
@@ -170,7 +168,7 @@ public class UI : MonoBehaviour
 			if (this.HardcoremodeActive) {
 				this.Hardcoremode.SetActive (true);
 			}
-		} else if (instance._MenuStates == GameManager.MenuStates.PauseUI) {
+		} else if (GameManager.Instance._MenuStates == GameManager.MenuStates.PauseUI) {
 			this.GameOverUI.SetActive (false);
 			this.HelpUI.SetActive (false);
 			this.HighscoreUI.SetActive (false);
@@ -178,7 +176,7 @@ public class UI : MonoBehaviour
 			this.MainMenuUI.SetActive (false);
 			this.PauseUI.SetActive (true);
 			this.StoreUI.SetActive (false);
-		} else if (instance._MenuStates == GameManager.MenuStates.StoreUI) {
+		} else if (GameManager.Instance._MenuStates == GameManager.MenuStates.StoreUI) {
 			this.GameOverUI.SetActive (false);
 			this.HelpUI.SetActive (false);
 			this.HighscoreUI.SetActive (false);
@@ -205,8 +203,7 @@ public class UI : MonoBehaviour
 		{
 			this._HardcoreBtnStatus = UI.HardcoreBtnStatus.on;
 			PlayerController.Instance.HardcoreMulti = 2f;
-			SpriteRenderer component = this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer>();
-			component.sprite = this.CheckboxEnable;
+			this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer>().sprite = this.CheckboxEnable;
 		}
 	}
 
@@ -329,14 +326,12 @@ public class UI : MonoBehaviour
 			this._HardcoreBtnStatus = UI.HardcoreBtnStatus.on;
 			PlayerPrefs.SetInt ("hardcorebtnactive", 1);
 			PlayerController.Instance.HardcoreMulti = 2f;
-			SpriteRenderer component = this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer> ();
-			component.sprite = this.CheckboxEnable;
+			this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer> ().sprite = this.CheckboxEnable;
 		} else if (this._HardcoreBtnStatus == UI.HardcoreBtnStatus.on) {
 			this._HardcoreBtnStatus = UI.HardcoreBtnStatus.off;
 			PlayerPrefs.SetInt ("hardcorebtnactive", 0);
 			PlayerController.Instance.HardcoreMulti = 1f;
-			SpriteRenderer component2 = this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer> ();
-			component2.sprite = this.Checkbox;
+			this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer> ().sprite = this.Checkbox;
 		}
 	}
 
@@ -350,14 +345,12 @@ public class UI : MonoBehaviour
 			this._HardcoreBtnStatus = UI.HardcoreBtnStatus.on;
 			PlayerPrefs.SetInt ("hardcorebtnactive", 1);
 			PlayerController.Instance.HardcoreMulti = 2f;
-			SpriteRenderer component = this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer> ();
-			component.sprite = this.CheckboxEnable;
+			this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer> ().sprite = this.CheckboxEnable;
 		} else if (this._HardcoreBtnStatus == UI.HardcoreBtnStatus.on) {
 			this._HardcoreBtnStatus = UI.HardcoreBtnStatus.off;
 			PlayerPrefs.SetInt ("hardcorebtnactive", 0);
 			PlayerController.Instance.HardcoreMulti = 1f;
-			SpriteRenderer component2 = this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer> ();
-			component2.sprite = this.Checkbox;
+			this.Hardcoremode.gameObject.GetComponentInChildren<SpriteRenderer> ().sprite = this.Checkbox;
 		}
 	}
 
