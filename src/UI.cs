@@ -197,8 +197,9 @@ public class UI : MonoBehaviour
 
 	public void CheckLastHardcoreStatus()
 	{
-		// The checkbox state, its sprite and the player's speed multiplier are restored here. A stored value other than 1,
-		// including an absent key (GetInt returns 0), leaves the button in its default off state.
+		// The checkbox state, its sprite and the player's speed multiplier are restored here. A
+		// stored value other than 1, including an absent key (GetInt returns 0), leaves the button
+		// in its default off state.
 		if (PlayerPrefs.GetInt("hardcorebtnactive") == 1)
 		{
 			this._HardcoreBtnStatus = UI.HardcoreBtnStatus.on;
